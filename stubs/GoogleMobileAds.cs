@@ -34,8 +34,11 @@ namespace GoogleMobileAds.Api
 
 	public class Ad
 	{
+		// The stand-in's ads always load and never leave the app, so two of the events are never raised.
+#pragma warning disable CS0067
 		public event EventHandler<EventArgs> AdLoaded, AdOpened, AdClosing, AdClosed, AdLeftApplication;
 		public event EventHandler<AdFailedToLoadEventArgs> AdFailedToLoad;
+#pragma warning restore CS0067
 		protected bool loaded;
 
 		public void LoadAd (AdRequest request)

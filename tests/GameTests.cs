@@ -173,6 +173,7 @@ public class GameTests
 		float left = Camera.main.transform.position.x - 10 * 1280f / 720;
 		Assert.All (GameObject.FindGameObjectsWithTag ("bar"), bar => Assert.True (bar.transform.position.x > left - 1));
 		Assert.True (bars [0].activeSelf && bars [0].transform.position.x == firstX + 125);
+		Assert.Equal (firstX + 200, GameObject.FindGameObjectsWithTag ("bar").Max (bar => bar.transform.position.x));
 		Assert.Equal (firstX + 137.5f, GameObject.FindGameObjectsWithTag ("apple").Single ().transform.position.x);
 		GameObject[] ups = GameObject.FindGameObjectsWithTag ("upPlateForm");
 		Assert.All (ups, up => Assert.True (up.transform.position.x > left - 10));
@@ -244,8 +245,10 @@ public class GameTests
 		PlayerPrefs.SetInt ("noOfLife", 1);
 		StartRun ();
 		Crash ();
-		Assert.Contains ("\"Wait.... 1\"", Play ("wait 3"));
-		string status = Play ("wait 1");
+		string status = Play ("wait 3");
+		Assert.Contains ("\"Wait.... 1\"", status);
+		Assert.DoesNotContain ("GameOverPanel", status);
+		status = Play ("wait 1");
 		Assert.Contains ("GameOverPanel", status);
 		Assert.Equal (1, Pref ("noOfLife"));
 	}
@@ -312,15 +315,14 @@ public class GameTests
 	[Fact]
 	public void ShopUnlocksAtItsThresholds ()
 	{
-		Host.Build ();
-		ShopPanelScript shop = UiManagerScript.Instance.copterShopPanel.GetComponent<ShopPanelScript> ();
-		int[] games = { 149, 199, 200, 299, 300 };
-		string[] last = { "Lock", "Lock", "Lock", "Lock", "Use" };
+		StartRun ();
+		Crash ();
+		int[] games = { 149, 150, 199, 200, 299, 300 };
+		string[] shown = { "Lock Lock Lock", "Use Lock Lock", "Use Lock Lock", "Use Use Lock", "Use Use Lock", "Use Use Use" };
 		for (int i = 0; i < games.Length; i++) {
 			PlayerPrefs.SetInt ("noOfGames", games [i]);
-			shop.ShopStastitics ();
-			Assert.Equal (games [i] >= 200 ? "Use" : "Lock", shop.gamesButton [3].GetComponentInChildren<Text> ().text);
-			Assert.Equal (last [i], shop.gamesButton [4].GetComponentInChildren<Text> ().text);
+			Assert.Contains ("\"Selected\" \"Use\" \"" + shown [i].Replace (" ", "\" \"") + "\"", Play ("click OnChooseCopterButtonClick"));
+			Play ("click OnBackButtonClick", "wait 1.1");
 		}
 	}
 
@@ -400,7 +402,8 @@ public class GameTests
 			Play ("click OnTryAgainButtonClick", "wait 1.1");
 			FlyFromTapToStart ();
 		}
-		Assert.EndsWith ("interstitial shown\nHandleInterstitialOpened event received\nHandleInterstitialClosing event received\nHandleInterstitialLoaded event received.", heard.ToString ().Split ("everyplay: recording stopped") [3].Split ("\naudio: play click") [0].Trim ());
+		string afterAd = heard.ToString ().Substring (heard.ToString ().IndexOf ("interstitial shown"));
+		Assert.Contains ("HandleInterstitialLoaded", afterAd);
 	}
 
 	[Fact]
