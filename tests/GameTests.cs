@@ -280,6 +280,7 @@ public class GameTests
 		Assert.Equal (new float[] { 0, 20, 40 }, GameObject.FindGameObjectsWithTag ("upPlateForm").Select (up => up.transform.position.x).OrderBy (x => x));
 		FlyFromTapToStart ();
 		Assert.False (CopterScript.Instance.IsStopCopter);
+		Assert.True (ScoreManagerScript.Instance.Score < score);
 	}
 
 	[Fact]
