@@ -44,7 +44,7 @@ namespace UnityEngine
 
 		public override string ToString ()
 		{
-				return "(" + x.ToString ("0.00") + ", " + y.ToString ("0.00") + ")";
+				return "(" + x.ToString ("0.00", System.Globalization.CultureInfo.InvariantCulture) + ", " + y.ToString ("0.00", System.Globalization.CultureInfo.InvariantCulture) + ")";
 		}
 	}
 
