@@ -113,7 +113,7 @@ public static class Host
 		}
 
 		UiManagerScript ui = managers.AddComponent<UiManagerScript> ();
-		ui.backImage = Make ("BackImage", "Untagged", null, false);
+		ui.backImage = Panel ("BackImage");
 		ui.backImage.AddComponent<Image> ();
 
 		ui.speedSettingPanel = Panel ("SpeedSettingPanel");

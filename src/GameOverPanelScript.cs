@@ -63,8 +63,8 @@ public class GameOverPanelScript : MonoBehaviour
 		public void OnSettingsButtonClick ()
 		{
 				AudioManager.Instance.PlayAudioClip (ConstantsAndTags.AUDIO_CLICK, 0.5f);
-				UiManagerScript.Instance.IsEnableSettingsPanel = true;
 				UiManagerScript.Instance.IsEnableGameOverPanel = false;
+				UiManagerScript.Instance.IsEnableSettingsPanel = true;
 		}
 
 		public void OnLeaderBoardButtonClick ()

@@ -55,6 +55,7 @@ public class GoogleAdsManager : MonoBehaviour
 		{
 				if (bannerView != null) {
 						bannerView.Destroy ();
+						bannerView = null;
 				}
 		}
 
@@ -85,7 +86,10 @@ public class GoogleAdsManager : MonoBehaviour
 					
 						string unitId = "ca-app-pub-XXXXXXXXXXXXXXXX/INTERSTITIAL_UNIT_ID"; 
 						// A new interstitial is created on every request, including after each
-						// close.
+						// close; the old one is destroyed first.
+						if (interstitial != null) {
+								interstitial.Destroy ();
+						}
 						interstitial = new InterstitialAd (unitId);
 			
 						// Register for ad events.
@@ -144,8 +148,7 @@ public class GoogleAdsManager : MonoBehaviour
 								PlayerPrefs.SetInt ("noAds_management", 1);
 						} else {
 								PlayerPrefs.SetInt ("noAds_management", 0);
-								// bannerView is null until the first banner request.
-								bannerView.Hide ();
+								HideBannerView ();
 						}
 				}
 		}

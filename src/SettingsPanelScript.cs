@@ -56,8 +56,8 @@ public class SettingsPanelScript : MonoBehaviour {
 		AudioManager.Instance.PlayAudioClip (ConstantsAndTags.AUDIO_CLICK, 0.5f);
 
 		// Done returns to the game over panel.
-		UiManagerScript.Instance.IsEnableGameOverPanel = true;
 		UiManagerScript.Instance.IsEnableSettingsPanel = false;
+		UiManagerScript.Instance.IsEnableGameOverPanel = true;
 	}
 
 

@@ -105,5 +105,10 @@ namespace GoogleMobileAds.Api
 						ShowAndClose ();
 				}
 		}
+
+		public void Destroy ()
+		{
+				Console.WriteLine ("interstitial destroyed");
+		}
 	}
 }

@@ -288,14 +288,14 @@ public class GameTests
 	{
 		StartRun ();
 		Crash ();
-		Assert.Contains ("SettingsPanel", Play ("click OnSettingsButtonClick", "wait 1", "click OnModeButtonClick 2", "click OnThemeButtonClick 2"));
+		Assert.Contains ("BackImage SettingsPanel", Play ("click OnSettingsButtonClick", "wait 1", "click OnModeButtonClick 2", "click OnThemeButtonClick 2"));
 		SettingsPanelScript settings = UiManagerScript.Instance.settingsPanel.GetComponent<SettingsPanelScript> ();
 		Assert.Equal (settings.selectedModeColor, settings.buttons [2].color);
 		Assert.Equal (settings.resetingColor, settings.buttons [0].color);
 		Assert.Equal (2, Pref ("gameMode"));
 		Assert.Equal (2, Pref ("currentPlateformIndex"));
 		string status = Play ("click OnDoneButtonClick", "wait 1.1");
-		Assert.Contains ("GameOverPanel", status);
+		Assert.Contains ("BackImage GameOverPanel", status);
 		Assert.DoesNotContain ("SettingsPanel", status);
 	}
 
@@ -388,6 +388,7 @@ public class GameTests
 		heard.GetStringBuilder ().Clear ();
 		PlayerPrefs.SetInt ("noAds_management", 0);
 		Host.Build ();
+		GoogleAdsManager.Instance.IsEnableAdvertisement = false;
 		Play ("wait 46");
 		Assert.DoesNotContain ("banner shown", heard.ToString ());
 	}
