@@ -5,13 +5,13 @@ using UnityEngine;
 /// </summary>
 public class CopterManagerScript : MonoBehaviour
 {
-		private static CopterManagerScript copterInstance;
+		private static CopterManagerScript copterManagerInstance;
 		public GameObject copter;
 		public Sprite[] copterSprite;
 		// Use this for initialization
 		void Awake ()
 		{
-				copterInstance = this;
+				copterManagerInstance = this;
 		}
 
 		void Start ()
@@ -34,7 +34,7 @@ public class CopterManagerScript : MonoBehaviour
 
 		public  static CopterManagerScript Instance {
 				get {
-						return copterInstance; 
+						return copterManagerInstance; 
 				}
 		}
 

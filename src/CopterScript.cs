@@ -97,12 +97,12 @@ public class CopterScript : MonoBehaviour
 				} 
 		}
 
-		void OnTriggerEnter2D (Collider2D colldierInfo)
+		void OnTriggerEnter2D (Collider2D colliderInfo)
 		{
-				if (colldierInfo.CompareTag (ConstantsAndTags.BAR_TAG) && !isSavePlayer) {
+				if (colliderInfo.CompareTag (ConstantsAndTags.BAR_TAG) && !isSavePlayer) {
 						if (!IsStopCopter) {
 								AudioManager.Instance.PlayAudioClip (ConstantsAndTags.AUDIO_HIT);
-								ParticleManager.Instance.SpawnHitParticle (colldierInfo.gameObject.transform.position);
+								ParticleManager.Instance.SpawnHitParticle (colliderInfo.gameObject.transform.position);
 								if (ScoreManagerScript.Instance.Life > 0) {
 										PauseCopter ();
 								} else {
@@ -110,10 +110,10 @@ public class CopterScript : MonoBehaviour
 								}
 						}
 				}
-				if (colldierInfo.CompareTag (ConstantsAndTags.APPLE) && !isSavePlayer) {
+				if (colliderInfo.CompareTag (ConstantsAndTags.APPLE) && !isSavePlayer) {
 						AudioManager.Instance.PlayAudioClip (ConstantsAndTags.AUDIO_APPLE_COLLECT,0.7f);
 						// The apple is returned to the pool first, so it cannot trigger again.
-						PoolManager.Instance.ReCycleGameObject (colldierInfo.gameObject);
+						PoolManager.Instance.ReCycleGameObject (colliderInfo.gameObject);
 						ScoreManagerScript.Instance.IncrementApple (string.Empty, 1);
 				}
 		}
@@ -215,7 +215,7 @@ public class CopterScript : MonoBehaviour
 
 
 
-		// Getser Setter
+		// Getter Setter
 		public static CopterScript Instance {
 				get {
 						return copterInstance; 

@@ -82,7 +82,7 @@ public class GameOverPanelScript : MonoBehaviour
 		public void OnTakeShotButtonClick ()
 		{
 				AudioManager.Instance.PlayAudioClip (ConstantsAndTags.AUDIO_CLICK, 0.5f);
-				MSPTwitterUseExample.Instance.ShareWMediaithNativeIntent ();
+				MSPTwitterUseExample.Instance.ShareMediaWithNativeIntent ();
 		}
 
 		public void OnChooseCopterButtonClick ()

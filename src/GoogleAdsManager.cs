@@ -8,7 +8,7 @@ using GoogleMobileAds.Api;
 public class GoogleAdsManager : MonoBehaviour
 {
 
-		private static GoogleAdsManager googleAdsMangerInstance;
+		private static GoogleAdsManager googleAdsManagerInstance;
 		BannerView bannerView;
 		InterstitialAd interstitial;
 		int adCounter;
@@ -19,7 +19,7 @@ public class GoogleAdsManager : MonoBehaviour
 		bool isShowAd = true;
 		void Awake ()
 		{
-				googleAdsMangerInstance = this;
+				googleAdsManagerInstance = this;
 		}
 
 		// Use this for initialization
@@ -125,7 +125,7 @@ public class GoogleAdsManager : MonoBehaviour
 
 		public static GoogleAdsManager Instance {
 			get {
-				return googleAdsMangerInstance;
+				return googleAdsManagerInstance;
 			}
 		}
 

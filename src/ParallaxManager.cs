@@ -33,7 +33,7 @@ public class ParallaxManager:MonoBehaviour{
 		float nextImagePosition=0;
 
 		float extentsX=0;
-		float prevExtendsX=0;
+		float prevExtentsX=0;
 
 		for(int i=0;i<parallaxBackground.Count;i++){
 
@@ -52,7 +52,7 @@ public class ParallaxManager:MonoBehaviour{
 				// Centres are spaced by the sum of half-widths. A previous image at x=0 with
 				// extent 5, followed by one with extent 4, places this one at x=9.
 				nextImagePosition=
-					parallaxBackground[i-1].gameObject.transform.position.x+prevExtendsX+extentsX;
+					parallaxBackground[i-1].gameObject.transform.position.x+prevExtentsX+extentsX;
 
 				// Only x is changed. y and z keep their scene values.
 				Vector3 newPos=parallaxBackground[i].gameObject.transform.position;
@@ -61,7 +61,7 @@ public class ParallaxManager:MonoBehaviour{
 				parallaxBackground[i].gameObject.transform.position=newPos;
 			}
 						
-			prevExtendsX=extentsX;
+			prevExtentsX=extentsX;
 
 
 		}
@@ -71,7 +71,7 @@ public class ParallaxManager:MonoBehaviour{
 	/// Moves the leftmost image to the right of the rightmost one. A null or empty list does
 	/// nothing.
 	/// </summary>
-	public void SetNextBackbgound(){
+	public void SetNextBackground(){
 
 		float nextImagePosition=0;
 

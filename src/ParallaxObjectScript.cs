@@ -27,6 +27,6 @@ public class ParallaxObjectScript:MonoBehaviour{
 	void OnBecameInvisible(){
 		
 		Debug.Log ("Set Next Image");
-		ParallaxManager.GetParallaxManagerInstance.SetNextBackbgound ();
+		ParallaxManager.GetParallaxManagerInstance.SetNextBackground ();
 	}
 }

@@ -3,13 +3,13 @@ using UnityEngine;
 
 public class ParticleManager:MonoBehaviour{
 
-	private static ParticleManager particleMangerInstance;
+	private static ParticleManager particleManagerInstance;
 
 	public ParticleSystem hitParticle;
 	public ParticleSystem aladinTrail;
 
 	private void Awake(){
-		particleMangerInstance=this;
+		particleManagerInstance=this;
 	}
 
 	// Use this for initialization
@@ -52,7 +52,7 @@ public class ParticleManager:MonoBehaviour{
 
 	public static ParticleManager Instance{
 		get{
-			return particleMangerInstance;
+			return particleManagerInstance;
 		}
 	}
 	private IEnumerator StopParticle(ParticleSystem particle,float t){

@@ -2,12 +2,12 @@ using UnityEngine;
 using System.Collections.Generic;
 
 public class ShopManagerScript : MonoBehaviour {
-	private static ShopManagerScript shopManagerInstace;
+	private static ShopManagerScript shopManagerInstance;
 
 	private Dictionary<string,List<int>> shop=new Dictionary<string,List<int>>();
 
 	void Awake(){
-		shopManagerInstace=this;
+		shopManagerInstance=this;
 	}
 
 
@@ -33,7 +33,7 @@ public class ShopManagerScript : MonoBehaviour {
 	}
 
 	public static ShopManagerScript Instance{
-		get{ return shopManagerInstace;}
+		get{ return shopManagerInstance;}
 	}
 
 	public Dictionary<string,List<int>> Shop{

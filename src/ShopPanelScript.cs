@@ -14,7 +14,7 @@ public class ShopPanelScript : MonoBehaviour {
 	}
 
 	void OnEnable(){
-		ShopStastitics ();
+		ShopStatistics ();
 	}
 	
 	/// <summary>
@@ -25,14 +25,14 @@ public class ShopPanelScript : MonoBehaviour {
 		if(gamesButton[index].GetComponentInChildren<Text>().text=="Use"){
 
 			ShopManagerScript.Instance.CurrentCopter = index;
-			ShopStastitics ();
+			ShopStatistics ();
 
 			CopterManagerScript.Instance.SetCurrentCopter();
 		}
 	}
 
 
-	public void ShopStastitics(){
+	public void ShopStatistics(){
 		for(int i=0;i<gamesButton.Length;i++){
 
 			// For example, 150 games played unlocks index 2.

@@ -20,7 +20,7 @@ public class MSPTwitterUseExample : MonoBehaviour
 		Debug.Log ("twitter: screenshot of the " + Screen.width + "x" + Screen.height + " screen posted");
 	}
 
-	public void ShareWMediaithNativeIntent ()
+	public void ShareMediaWithNativeIntent ()
 	{
 		Debug.Log ("share: screenshot of the " + Screen.width + "x" + Screen.height + " screen handed to the native share intent");
 	}
