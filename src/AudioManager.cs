@@ -98,7 +98,7 @@ public class AudioManager : MonoBehaviour
 				if (IsSound) {
 						for (int i = 0; i < clips.Length; i++) {
 								if (clips [i].name == audioClipName) {
-										audioSource [0].clip = (clips [i]);
+										audioSource [0].clip = clips [i];
 										audioSource [0].Play ();
 										break;
 								}

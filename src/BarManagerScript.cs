@@ -61,7 +61,7 @@ public class BarManagerScript : MonoBehaviour
 						}
 						// Only the SetActive call checks bar for null; this line still
 						// dereferences it.
-						Vector2 position = (Vector2)(bar.transform.position);
+						Vector2 position = bar.transform.position;
 						position.x = lastObstacleX;
 						// Random.Range with ints excludes the maximum, so heights are whole
 						// numbers from -6 to 5.

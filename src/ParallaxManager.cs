@@ -45,20 +45,20 @@ public class ParallaxManager:MonoBehaviour{
 				Vector3 newPos=Camera.main.transform.position;
 				newPos.z=0;
 
-				parallaxBackground[i].gameObject.transform.position=newPos;
+				parallaxBackground[i].transform.position=newPos;
 
 			}else{
 
 				// Centres are spaced by the sum of half-widths. A previous image at x=0 with
 				// extent 5, followed by one with extent 4, places this one at x=9.
 				nextImagePosition=
-					parallaxBackground[i-1].gameObject.transform.position.x+prevExtentsX+extentsX;
+					parallaxBackground[i-1].transform.position.x+prevExtentsX+extentsX;
 
 				// Only x is changed. y and z keep their scene values.
-				Vector3 newPos=parallaxBackground[i].gameObject.transform.position;
+				Vector3 newPos=parallaxBackground[i].transform.position;
 				newPos.x=nextImagePosition;
 
-				parallaxBackground[i].gameObject.transform.position=newPos;
+				parallaxBackground[i].transform.position=newPos;
 			}
 						
 			prevExtentsX=extentsX;
@@ -85,8 +85,8 @@ public class ParallaxManager:MonoBehaviour{
 
 		if(parallaxBackground!=null&&parallaxBackground.Count>0){
 			
-			currBackgr=parallaxBackground[0].gameObject;
-			lastBackground=parallaxBackground[parallaxBackground.Count-1].gameObject;
+			currBackgr=parallaxBackground[0];
+			lastBackground=parallaxBackground[parallaxBackground.Count-1];
 
 			if(currBackgr!=null && lastBackground!=null){
 
