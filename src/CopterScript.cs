@@ -270,7 +270,7 @@ public class CopterScript : MonoBehaviour
 		public int GameMode {
 				get {
 						if (!PlayerPrefs.HasKey ("gameMode")) {
-								PlayerPrefs.SetInt ("gameMode", 0);
+								PlayerPrefs.SetInt ("gameMode", ConstantsAndTags.EASY_MODE);
 						}
 						return PlayerPrefs.GetInt ("gameMode");
 				}
